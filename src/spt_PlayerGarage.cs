@@ -1,0 +1,52 @@
+using UnityEngine;
+
+public class spt_PlayerGarage : MonoBehaviour
+{
+
+	public GameObject[] show_fx;
+
+	private float tt;
+	// Use this for initialization
+	void Awake ()
+	{
+	}
+
+	// Use this for initialization
+	void Start()
+	{
+		tt = 3;
+	}
+
+	// Update is called once per frame
+	void Update ()
+	{
+		// In the GameMenu level, the show effects are checked every 3 seconds. The timer restarts
+		// only when at least one effect is started.
+		if(tt > 0 && Application.loadedLevelName=="GameMenu")
+		{
+			tt -= Time.deltaTime;
+			if(tt <0)
+			{
+				foreach(GameObject g in show_fx){
+					if(g && !g.animation.isPlaying)
+					{
+						g.animation.Play ();
+						tt = 3;
+					}
+				}
+			}
+		}
+	}
+
+	public void AddItem(int itemposition, int itemtype)
+	{
+	}
+
+	public void UnloadItem(int itemposition)
+	{
+	}
+
+	public void SetItem(int position)
+	{
+	}
+}
