@@ -54,7 +54,7 @@ public class GameButton : MonoBehaviour
                     if (touchPoint2.y > transform.position.y - transform.lossyScale.y / 2)
                     {
                         if (touchPoint2.y < transform.position.y + transform.lossyScale.y / 2 && pressed == true
-                             && GameDatas.currentGameType == GameDatas.GameType.ORDINARY )
+                             && GameDatas.currentGameType == GameDatas.GameType.OneTime )
                         {
                         	switch(buttonType )
                         	{

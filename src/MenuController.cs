@@ -509,7 +509,7 @@ public class MenuController : MonoBehaviour {
 					GameDatas.renwu_num_wujing_current ++;
 				}
 			}
-			else if(GameDatas.currentGameType == GameDatas.GameType.EndlessLevel){
+			else if(GameDatas.currentGameType == GameDatas.GameType.OneTime){
 				if(GameDatas.renwu_num_level_current < GameDatas.renwu_num_level) {
 					GameDatas.renwu_num_level_current ++;
 				}

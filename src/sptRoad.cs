@@ -26,7 +26,7 @@ public class sptRoad : MonoBehaviour {
 				transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z + 6000.0f);
 			}
 		}
-		else if(GameDatas.currentGameType == GameDatas.GameType.Level_1)
+		else if(GameDatas.currentGameType == GameDatas.GameType.OneTime)
 		{
 			
 			// Thresholds and strides differ per map; each stride is the loop length for that map,

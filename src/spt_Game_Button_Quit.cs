@@ -48,7 +48,7 @@ public class spt_Game_Button_Quit : MonoBehaviour {
 				{
 					// In a level run the coins go back to what they were before the run, and the
 					// map is shown on return.
-					if(GameDatas.currentGameType == GameDatas.GameType.Level_1)
+					if(GameDatas.currentGameType == GameDatas.GameType.OneTime)
 					{
 						GameDatas.USER_MONEY = mc.old_money;
 						GameDatas.needToMap = true;

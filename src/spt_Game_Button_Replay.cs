@@ -48,7 +48,7 @@ public class spt_Game_Button_Replay : MonoBehaviour {
 					// Replay costs one power; with none left only a message is shown.
 					if(GameDatas.USER_Power > 0)
 					{
-						if(GameDatas.currentGameType == GameDatas.GameType.Level_1)
+						if(GameDatas.currentGameType == GameDatas.GameType.OneTime)
 						{
 							// Level coins go back to the value from before the run, and a new
 							// level start is reported to analytics.

@@ -79,16 +79,16 @@ public class spt_Game_UI_GameOver_PlayedTime : MonoBehaviour {
 						num=0;
 					}
 			
-					// This case and the kill and combo cases clamp num but never assign the text,
-					// so the TextMesh keeps whatever it held.
 					if(num>99999)
 						num = 99999;
+					GetComponent<TextMesh>().text = num.ToString();
 				break;
 				case NumType.KillCount:
 					num = mc.kill_total_count ;
 			if(num >99999){
 				num=99999;
 			}
+					GetComponent<TextMesh>().text = num.ToString();
 				break;
 				
 				case NumType.ComboCount:
@@ -96,6 +96,7 @@ public class spt_Game_UI_GameOver_PlayedTime : MonoBehaviour {
 				if(num >99999){
 					num=99999;
 				}
+					GetComponent<TextMesh>().text = num.ToString();
 				
 				break;
 				
@@ -157,6 +158,7 @@ public class spt_Game_UI_GameOver_PlayedTime : MonoBehaviour {
 					if(num>99999){
 						num=99999;
 					}
+					GetComponent<TextMesh>().text = num.ToString();
 				break;
 				
 				case NumType.BestComboCount:
@@ -171,6 +173,7 @@ public class spt_Game_UI_GameOver_PlayedTime : MonoBehaviour {
 					if(num>99999){
 						num=99999;
 					}
+					GetComponent<TextMesh>().text = num.ToString();
 				break;
 				
 				case NumType.BestDrivedMile:
