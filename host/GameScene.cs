@@ -113,6 +113,29 @@ public static class GameScene
 		return car;
 	}
 
+	// For `show`: the cars on the road from beside the player to 60 ahead, one line a row, farthest first
+	// (lanes 0..5 left to right; R red, Y yellow, B blue; P the player).
+	public static string Road()
+	{
+		Transform player = MainController.GetPlayer();
+		if (!player || MainController.CARSDATA == null) return "";
+		var rows = new System.Collections.Generic.SortedDictionary<int, char[]>();
+		foreach (sptCar car in MainController.CARSDATA)
+		{
+			if (!car) continue;
+			int dz = (int)System.Math.Round(car.transform.position.z - player.position.z);
+			if (dz < -2 || dz > 60) continue;
+			if (!rows.ContainsKey(dz)) rows[dz] = "......".ToCharArray();
+			rows[dz][car.mapX] = "RYB"[car.color];
+		}
+		System.Text.StringBuilder sb = new System.Text.StringBuilder("road (lanes 0-5; R/Y/B cars, P you):\n");
+		foreach (int dz in System.Linq.Enumerable.Reverse(rows.Keys))
+			sb.AppendLine(string.Format("  {0,4} {1}", (dz > 0 ? "+" : "") + dz, new string(rows[dz])));
+		char[] me = "......".ToCharArray();
+		me[player.GetComponent<spt_PlayerGame>().mapX] = 'P';
+		return sb.AppendLine("     0 " + new string(me)).ToString();
+	}
+
 	public static void Build()
 	{
 		// Cameras: the 2D one for the GUI, the 3D one following the CameraTarget behind the player.

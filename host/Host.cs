@@ -19,6 +19,7 @@ public static class Host
 		EngineDriver.LoadScene("Intro");
 		// spt_Intro sends the player on at its first frame.
 		for (int i = 0; i < 10 && Application.loadedLevelName == "Intro"; i++) EngineDriver.Step();
+		EngineDriver.Step();
 	}
 
 	public static string Run(string line)
@@ -51,12 +52,14 @@ public static class Host
 		GameObject go = GameObject.Find(name);
 		if (!go) return "no active object " + name;
 		Vector2 at = new Vector2(go.transform.position.x, go.transform.position.y);
+		RaycastHit hit;
+		string cover = Physics.Raycast(at, Vector3.forward, out hit) && hit.collider.gameObject != go ? " (under " + hit.collider.name + ")" : "";
 		EngineDriver.MouseDown(at);
 		EngineDriver.Step();
 		EngineDriver.MouseUp(at);
 		EngineDriver.Step();
 		Wait(0.3f);
-		return "tapped " + name + State();
+		return "tapped " + name + cover + State();
 	}
 
 	public static void Key(KeyCode key)
@@ -84,6 +87,7 @@ public static class Host
 		StringBuilder sb = new StringBuilder();
 		sb.AppendLine("scene: " + Application.loadedLevelName);
 		if (Application.loadedLevelName == "Game") sb.AppendLine("GAMESTATE: " + MainController.GAMESTATE);
+		if (Application.loadedLevelName == "Game") sb.Append(GameScene.Road());
 		sb.AppendLine("GameDatas:");
 		foreach (FieldInfo f in typeof(GameDatas).GetFields(BindingFlags.Public | BindingFlags.Static))
 			if (IsPlain(f.FieldType)) sb.AppendLine("  " + f.Name + " = " + Plain(f.GetValue(null)));

@@ -410,7 +410,7 @@ public class MenuController : MonoBehaviour {
 		}
 		
 		// 数据管理，设置根据 select_car_index 显示不同的 PLAYER
-		PLAYER = Instantiate(player_prefabs_min[carindex]) as GameObject;
+		PLAYER = Instantiate(GameDatas.CAR_LEVEL[carindex] == CarsData.car_max_level_index ? player_prefabs_max[carindex] : player_prefabs_min[carindex]) as GameObject;
 
 	}
 

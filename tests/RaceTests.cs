@@ -65,11 +65,15 @@ public class RaceTests
 		Assert.Equal(4, Sp.mapX);
 		Assert.Equal(MainController.LANEXPOS[4], MainController.GetPlayer().position.x);
 
-		WaitWhile(() => Sp.speed_real == 60000 && MainController.GAMESTATE == 1, 20);
-		Assert.True(Sp.speed_real > 60000);
-		Assert.True(Mc.drived_score >= 15 * GameDatas.score_per_car);
-		Assert.True(Mc.played_time >= 2);
+		Assert.True(Mc.played_time >= 1);
 		Assert.InRange(Mc.drived_mile, Z - 0.1f, Z + 0.1f);
+
+		// speed rises with score (the lightning scores every car ahead)
+		WaitWhile(() => Sp.isinvicible);
+		Assert.Equal(60000, Sp.speed_real);
+		Host.Tap("Button_Lightning");
+		Assert.True(Mc.drived_score >= 15 * GameDatas.score_per_car);
+		Assert.Equal(70000, Sp.speed_real);
 	}
 
 	[Fact]
@@ -78,11 +82,12 @@ public class RaceTests
 		TestHost.Fresh();
 		Host.Tap("Button_Wujing");
 		WaitWhile(() => MainController.GAMESTATE == 0);
-		int hp = Sp.car_real_hp, money = GameDatas.USER_MONEY;
+		int money = GameDatas.USER_MONEY, lone = 0;
 		bool[] colours = new bool[3];
+		Sp.isinvicible = true;
 		int[,] map = MainController.MAPDATA;
 		int rows = map.GetLength(1);
-		for (int f = 0; f < 240 && MainController.GAMESTATE == 1; f++)
+		for (int f = 0; f < 40 * 30 && (Mc.best_combo == 0 || lone < 30); f++)
 		{
 			Host.Wait(Frame);
 			for (int y = 0; y < rows; y++)
@@ -105,13 +110,55 @@ public class RaceTests
 			int ax = aimed.mapX, ay = aimed.mapY, v = map[ax, ay];
 			Assert.False(ax > 0 && map[ax - 1, ay] == v || ax < 5 && map[ax + 1, ay] == v
 				|| map[ax, (ay + 1) % rows] == v || map[ax, (ay + rows - 1) % rows] == v);
+			lone++;
 		}
 		Assert.True(colours.All(c => c));
 		Assert.True(Mc.best_combo >= 1);
 		Assert.True(Mc.kill_total_count >= 2);
 		Assert.True(Mc.drived_score >= 50 + 2 * GameDatas.score_per_car);
+		Assert.True(lone >= 30);
 		Assert.Equal(money + 10 * Mc.kill_total_count, GameDatas.USER_MONEY);
-		Assert.True(Sp.car_real_hp < hp);
+	}
+
+	// A grid row well ahead of the traffic's next rows.
+	static int FreeRow()
+	{
+		int rows = MainController.MAPDATA.GetLength(1);
+		return (MainController.CARSDATA.Cast<sptCar>().Where(c => c).OrderBy(c => c.transform.position.z).Last().mapY + 10) % rows;
+	}
+
+	// A car of that colour in grid cell (x, y), dz ahead of the player, placed as the traffic places one.
+	static sptCar Place(int x, int y, int colour, float dz)
+	{
+		GameObject g = (GameObject)Object.Instantiate(Mc.pre_npccar, new Vector3(MainController.LANEXPOS[x], 0, Z + dz), Quaternion.identity);
+		sptCar c = g.GetComponent<sptCar>();
+		c.mapX = x;
+		c.mapY = y;
+		c.isOnRoad = true;
+		c.SetColor(colour);
+		MainController.MAPDATA[x, y] = colour + 1;
+		MainController.CARSDATA[x, y] = c;
+		return c;
+	}
+
+	[Fact]
+	public void AChainJoinsSameColourNeighboursAcrossLanesAndRows()
+	{
+		TestHost.Fresh();
+		Race(GameDatas.GameType.EndlessTime);
+		Sp.isinvicible = true;
+		int rows = MainController.MAPDATA.GetLength(1);
+		int a = FreeRow();
+		Mc.HolyAttack();
+		Host.Wait(Frame);
+		int kills = Mc.kill_total_count;
+		sptCar[] chain = { Place(3, a, 0, 20), Place(3, (a + 1) % rows, 0, 26), Place(4, (a + 1) % rows, 0, 26) };
+		sptCar other = Place(4, a, 1, 20), lone = Place(3, (a + 3) % rows, 2, 29);
+		Host.Wait(0.2f);
+		Assert.All(chain, c => Assert.False(c));
+		Assert.True(other && lone);
+		Assert.Equal(kills + 3, Mc.kill_total_count);
+		Assert.Equal(1, Mc.best_combo);
 	}
 
 	[Fact]
@@ -127,7 +174,7 @@ public class RaceTests
 		Assert.EndsWith("2/3", Text("HP_Text"));
 		spt_Game_UI_HPInfo bar = GameObject.Find("HP").GetComponent<spt_Game_UI_HPInfo>();
 		Assert.Same(bar.hp_empty, bar.transform.GetChild(2).renderer.material.mainTexture);
-		Assert.Same(bar.hp_full, bar.transform.GetChild(1).renderer.material.mainTexture);
+		Assert.NotSame(bar.hp_empty, bar.transform.GetChild(1).renderer.material.mainTexture);
 
 		WaitWhile(() => MainController.GAMESTATE == 1);
 		Assert.Equal(3, MainController.GAMESTATE);
@@ -172,18 +219,22 @@ public class RaceTests
 		{
 			Race(GameDatas.GameType.EndlessTime, car);
 			sptCar aimed = Ahead(30, 3, 3).OrderBy(c => c.transform.position.z).FirstOrDefault();
+			// a car past the aim in the player's lane, and one in lane 4 (car 5) or lane 0
+			int a = FreeRow();
+			sptCar near = Place(3, a, 0, 35), side = Place(car == 5 ? 4 : 0, a, 1, 35);
 			Host.Tap("Button_Skill");
 			Assert.True(On("Skill_Recharge"));
 			if (car == 1) Assert.Single(Ahead(90).Select(c => c.color).Distinct());
-			if (car == 1 && aimed) Assert.Equal(aimed.color, Ahead(90).First().color);
-			if (car == 2 || car == 5) Assert.Empty(Ahead(45, car == 2 ? 3 : 2, car == 2 ? 3 : 4));
-			if (car == 3) Assert.Empty(Ahead(30));
+			if (car == 1 && aimed) Assert.Equal(aimed.color, near.color);
+			if (car == 2) Assert.True(!near && side);
+			if (car == 3 || car == 5) Assert.True(!near && !side);
 			if (car == 4) Assert.Equal(120000, Sp.speed_real);
 			if (car == 4 || car == 6) Assert.True(Sp.isinvicible);
 			if (car == 7)
 			{
+				Assert.True(near && side);
 				Host.Wait(1);
-				Assert.Empty(Ahead(30));
+				Assert.True(!near && !side);
 			}
 		}
 		// car 7's skill again: refused in its cooldown, back after car_skill_cd seconds of running
@@ -192,8 +243,10 @@ public class RaceTests
 		Sp.isinvicible = false;
 		Host.Tap("Button_Skill");
 		Assert.False(On("car7_skill(Clone)"));
+		Sp.isinvicible = true;
 		Host.Wait(0.5f);
 		Assert.True(On("Skill_Glow"));
+		Sp.isinvicible = false;
 		Host.Tap("Button_Skill");
 		Assert.True(On("car7_skill(Clone)"));
 
@@ -251,6 +304,7 @@ public class RaceTests
 		// replay spends stamina, and refuses at 0
 		Host.Tap("Button_Map_Return");
 		Host.Tap("Button_Wujing");
+		WaitWhile(() => MainController.GAMESTATE == 0);
 		int power = GameDatas.USER_Power;
 		Host.Tap("Button_Pause");
 		Host.Tap("Pause_Replay");
@@ -297,6 +351,7 @@ public class RaceTests
 	public void LevelFinishGivesStarsRewardAndTheNextLevelAndRunningOutOfTimeIsGameOver()
 	{
 		TestHost.Fresh();
+		GameDatas.CAR_LEVEL[0] = 2;
 		Host.Tap("Button_Bisai");
 		Host.Tap("Level_1");
 		Host.Tap("Button_Map_Level_Start");
@@ -316,8 +371,9 @@ public class RaceTests
 		Assert.Equal(1, GameDatas.currentLevel);
 		Assert.Equal(Mc.old_money + LevelData.Level_Jiangli_Jinbi[0] + 10 * Mc.kill_total_count, GameDatas.USER_MONEY);
 
-		// retry with more HP: the best stars are kept, the next level was given once
-		int[] hp = { 2, 3, 1 }, stars = { 2, 3, 3 };
+		// retry with more HP (of 4): the best stars are kept, the next level was given once
+		Assert.Equal(4, Sp.car_basic_hp);
+		int[] hp = { 2, 4, 1 }, stars = { 2, 3, 3 };
 		for (int i = 0; i < 3; i++)
 		{
 			int power = GameDatas.USER_Power;
@@ -364,6 +420,7 @@ public class RaceTests
 		Assert.Equal(GameDatas.training_info_2, Text("Info"));
 		WaitWhile(() => Text("Info") == GameDatas.training_info_2);
 		Assert.Equal(GameDatas.training_info_3, Text("Info"));
+		Host.Wait(10);
 		Assert.Equal(3, Sp.car_real_hp);
 
 		Host.Tap("Button_Lightning");

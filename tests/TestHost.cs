@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -33,16 +35,27 @@ public static class TestHost
 		Host.Start(DataDir, 1);
 	}
 
+	// The first values of the game code's statics (a type initializer can't be run again).
+	static Dictionary<FieldInfo, object> firsts;
+
 	// Every static of the game code back to its first value, as in a new process.
 	static void ResetStatics()
 	{
-		foreach (Assembly asm in new[] { typeof(GameDatas).Assembly, typeof(Umeng.Analytics).Assembly })
-			foreach (Type t in asm.GetTypes())
-			{
-				if (t.ContainsGenericParameters) continue;
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-				t.TypeInitializer?.Invoke(null, null);
-			}
+		if (firsts == null)
+		{
+			firsts = new Dictionary<FieldInfo, object>();
+			foreach (Assembly asm in new[] { typeof(GameDatas).Assembly, typeof(Umeng.Analytics).Assembly })
+				foreach (Type t in asm.GetTypes())
+				{
+					if (t.ContainsGenericParameters) continue;
+					RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+						if (!f.IsLiteral && !f.IsInitOnly) firsts[f] = Copy(f.GetValue(null));
+				}
+		}
+		foreach (KeyValuePair<FieldInfo, object> first in firsts) first.Key.SetValue(null, Copy(first.Value));
+		Umeng.Analytics.Reset();
 	}
+
+	static object Copy(object v) { return v is Array a ? a.Clone() : v; }
 }
