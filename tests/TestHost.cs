@@ -54,7 +54,7 @@ public static class TestHost
 				}
 		}
 		foreach (KeyValuePair<FieldInfo, object> first in firsts) first.Key.SetValue(null, Copy(first.Value));
-		Umeng.Analytics.Reset();
+		Umeng.Analytics.Events.Clear();
 	}
 
 	static object Copy(object v) { return v is Array a ? a.Clone() : v; }

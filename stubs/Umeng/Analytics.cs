@@ -31,14 +31,6 @@ namespace Umeng
 		public static void onResume(string appKey, string channelId) { Record("onResume " + appKey + " " + channelId); }
 		public static void onPause() { Record("onPause"); }
 		public static void onKillProcess() { Record("onKillProcess"); }
-
-		// Fresh state for the next run (tests).
-		public static void Reset()
-		{
-			Events.Clear();
-			AppKey = null;
-			ChannelId = null;
-		}
 	}
 
 	public class GA : Analytics
