@@ -394,7 +394,7 @@ public class RaceTests
 		// out of time before the distance
 		Race(GameDatas.GameType.OneTime, 0, 1);
 		Sp.isinvicible = true;
-		for (int f = 0; f < 40 * 30 && MainController.GAMESTATE == 1; f++)
+		for (int f = 0; f < (LevelData.Level_FinishedTime[1] + 2) * 30 && MainController.GAMESTATE == 1; f++)
 		{
 			Mc.drived_mile = 0;
 			Host.Wait(Frame);
