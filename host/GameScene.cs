@@ -15,20 +15,6 @@ public static class GameScene
 		return go;
 	}
 
-	static GameObject Panel(string name)
-	{
-		GameObject go = Obj(name);
-		go.SetActive(false);
-		return go;
-	}
-
-	static GameObject Pic(string name, GameObject parent, float x = 0, float y = 0)
-	{
-		GameObject go = Obj(name, parent, x, y);
-		go.AddComponent<MeshRenderer>();
-		return go;
-	}
-
 	// A prefab that removes itself after t seconds.
 	static GameObject Fx(string name, float t)
 	{
@@ -167,7 +153,7 @@ public static class GameScene
 		GameObject[] slots = new GameObject[6];
 		for (int i = 0; i < 6; i++)
 		{
-			slots[i] = Pic("hp" + i, hp, 30 * i);
+			slots[i] = Pic("hp" + i, hp, 30 * i).gameObject;
 			slots[i].SetActive(false);
 		}
 		spt_Game_UI_HPInfo hpInfo = Add<spt_Game_UI_HPInfo>(hp);
@@ -179,7 +165,7 @@ public static class GameScene
 		GameObject distance = Obj("Distance", null, 360, 610);
 		UI_Distance uiDistance = distance.AddComponent<UI_Distance>();
 		uiDistance.blackText = Text("Distance_Left", distance);
-		uiDistance.moveBar = Pic("Distance_Car", distance);
+		uiDistance.moveBar = Pic("Distance_Car", distance).gameObject;
 
 		GameObject time = Obj("Time", null, 600, 610);
 		Add<spt_Game_UI_Time>(time, ("num_tex", 10)).aa = Digits(time, 4);
@@ -208,7 +194,7 @@ public static class GameScene
 		carWeapon.glow = Obj("Lightning_Glow", lightning);
 		GameObject skill = Btn("Button_Skill", null, 60, 400, 80, 80);
 		GameObject skillGlow = Obj("Skill_Glow", skill);
-		GameObject shadow = Pic("Skill_Recharge", skill);
+		GameObject shadow = Pic("Skill_Recharge", skill).gameObject;
 		spt_Recharge recharge = Add<spt_Recharge>(shadow);
 		recharge.glow = skillGlow;
 		spt_game_button_weapon weapon = Add<spt_game_button_weapon>(skill, ("tex_normal", 8), ("tex_recharging", 8));
@@ -216,14 +202,14 @@ public static class GameScene
 		weapon.recharge_shadow = shadow;
 
 		// Pause: the button top right, the panel in the middle (Continue hides its parent).
-		GameObject pausePanel = Panel("PausePanel");
+		GameObject pausePanel = Panel("PausePanel", null, false);
 		Add<spt_Game_Button_Continue>(Btn("Pause_Continue", pausePanel, 480, 400));
 		Add<spt_Game_Button_Quit>(Btn("Pause_Quit", pausePanel, 480, 320));
 		Add<spt_Game_Button_Replay>(Btn("Pause_Replay", pausePanel, 480, 240));
 		Add<spt_Game_Button_Pause>(Btn("Button_Pause", null, 910, 590, 50, 50)).pauseUI = pausePanel;
 
 		// The revive offer.
-		GameObject fuhuo = Panel("FuhuoPanel");
+		GameObject fuhuo = Panel("FuhuoPanel", null, false);
 		Button_fuhuo giveUp = Add<Button_fuhuo>(Btn("Fuhuo_GiveUp", fuhuo, 380, 280));
 		giveUp.type = 0;
 		giveUp.fuhuoObject = fuhuo;
@@ -232,7 +218,7 @@ public static class GameScene
 		buy.fuhuoObject = fuhuo;
 
 		// Game over: one readout per NumType, then quit and replay.
-		GameObject gameOver = Panel("GameOverPanel");
+		GameObject gameOver = Panel("GameOverPanel", null, false);
 		int row = 0;
 		foreach (spt_Game_UI_GameOver_PlayedTime.NumType t in System.Enum.GetValues(typeof(spt_Game_UI_GameOver_PlayedTime.NumType)))
 		{
@@ -243,7 +229,7 @@ public static class GameScene
 		Add<spt_Game_Button_Replay>(Btn("GameOver_Replay", gameOver, 580, 150));
 
 		// Level finished: back to the map, or try again.
-		GameObject finish = Panel("LevelFinishPanel");
+		GameObject finish = Panel("LevelFinishPanel", null, false);
 		Add<GameButton>(Btn("Finish_Map", finish, 380, 280)).buttonType = GameButton.GameButtonType.toMainMenu;
 		Add<GameButton>(Btn("Finish_Retry", finish, 580, 280)).buttonType = GameButton.GameButtonType.chongxintiaozhan;
 

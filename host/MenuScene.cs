@@ -27,19 +27,7 @@ public static class MenuScene
 		return go;
 	}
 
-	static GameObject Panel(string name, GameObject parent = null, bool active = true)
-	{
-		GameObject go = Obj(name, parent);
-		go.SetActive(active);
-		return go;
-	}
-
 	static GameObject Off(GameObject go) { go.SetActive(false); return go; }
-
-	static MeshRenderer Pic(string name, GameObject parent, float x = 0, float y = 0)
-	{
-		return Obj(name, parent, x, y).AddComponent<MeshRenderer>();
-	}
 
 	static TextMesh[] Bar(string name, GameObject parent, float y)
 	{

@@ -67,6 +67,19 @@ public static class SceneKit
 		return go;
 	}
 
+	public static GameObject Panel(string name, GameObject parent = null, bool active = true)
+	{
+		GameObject go = Obj(name, parent);
+		go.SetActive(active);
+		return go;
+	}
+
+	// A picture: an object with a renderer.
+	public static MeshRenderer Pic(string name, GameObject parent, float x = 0, float y = 0)
+	{
+		return Obj(name, parent, x, y).AddComponent<MeshRenderer>();
+	}
+
 	public static TextMesh Text(string name, GameObject parent = null, float x = 0, float y = 0)
 	{
 		return Obj(name, parent, x, y).AddComponent<TextMesh>();
