@@ -144,11 +144,12 @@ public static class MenuScene
 		Btn(NewButton.ButtonType.GarageRight, garage, 9, 6);
 		cc.shenji = Btn(NewButton.ButtonType.Shenji, garage, 3, 7);
 		cc.shenjiNeedMoney = Text("shenjiNeedMoney", cc.shenji);
-		cc.button_buyCar = Off(Btn(NewButton.ButtonType.UnlockCar, garage, 4, 7));
 		cc.Button_Return = Off(Btn(NewButton.ButtonType.Return, garage, 5, 7));
 		cc.car_unlock = Off(Obj("car_unlock", garage, 480, 380));
 		cc.car_price = Off(Text("car_price", garage, 480, 180).gameObject);
-		cc.car_price_buy = Off(Obj("car_price_buy", garage, 480, 180));
+		// the price panel holds the buy button: the paid unlock hides the two by hiding the panel
+		cc.car_price_buy = Off(Obj("car_price_buy", garage));
+		cc.button_buyCar = Off(Btn(NewButton.ButtonType.UnlockCar, cc.car_price_buy, 4, 7));
 
 		// Map: four pages of ten level markers, page buttons, the lock overlay and the level panel.
 		GameObject map = Panel("gui_map", null, false);

@@ -25,12 +25,12 @@ public class LevelData
 		850,875,900,925,950,975,1000,1025,1050,1075
 	};
 
-	// seconds to finish in: the distance at the starting speed, and 6 to spare
+	// seconds to finish in: the distance at 20 a second, which the starting speed alone can't make
 	public readonly static int[] Level_FinishedTime = {
-		36,42,48,54,60,66,72,78,84,90,
-		96,102,108,114,120,126,132,138,144,150,
-		156,162,168,174,180,186,192,198,204,210,
-		216,222,228,234,240,246,252,258,264,270
+		25,30,35,40,45,50,55,60,65,70,
+		75,80,85,90,95,100,105,110,115,120,
+		125,130,135,140,145,150,155,160,165,170,
+		175,180,185,190,195,200,205,210,215,220
 	};
 
 	// in drived_mile units

@@ -333,6 +333,7 @@ public class MenuTests
 		Assert.Equal(1, GameDatas.CAR_LOCK[1]);
 		Assert.Equal(1, GameDatas.USING_CAR_INDEX);
 		Assert.True(CC.button_wujing.activeSelf);
+		Assert.False(GameObject.Find("Button_UnlockCar"));
 		Assert.False(Blocked);
 		Assert.Equal(new[] { "Pay 6 联通 体力全满 1 0", "Pay 5 联通 1000金币 1 0", "Pay 10 联通 10000金币 1 0",
 			"Pay 30 联通 100000金币 1 0", "Pay 30 联通 新手礼包 1 0", "Pay 5 联通 解锁公主车 1 0" }, Pays);

@@ -358,7 +358,8 @@ public class RaceTests
 		WaitWhile(() => MainController.GAMESTATE == 0);
 		Assert.True(On("Distance"));
 		int left = Text("Distance_Left").Length;
-		Sp.isinvicible = true;
+		// nitro for the whole level: invincible, at top speed
+		Sp.Invicible(LevelData.Level_FinishedTime[0]);
 		Sp.car_real_hp = 1;
 		Host.Wait(5);
 		Assert.True(Text("Distance_Left").Length < left);
@@ -380,7 +381,7 @@ public class RaceTests
 			Host.Tap("Finish_Retry");
 			Assert.Equal(power - 1, GameDatas.USER_Power);
 			WaitWhile(() => MainController.GAMESTATE == 0);
-			Sp.isinvicible = true;
+			Sp.Invicible(LevelData.Level_FinishedTime[0]);
 			Sp.car_real_hp = hp[i];
 			WaitWhile(() => MainController.GAMESTATE == 1);
 			Assert.Equal(stars[i], GameDatas.Level_Star[0]);
@@ -391,15 +392,12 @@ public class RaceTests
 		Assert.Equal("GameMenu", Application.loadedLevelName);
 		Assert.True(On("Level_2"));
 
-		// out of time before the distance
+		// out of time before the distance: a car that can't be hurt, left alone at the starting speed
 		Race(GameDatas.GameType.OneTime, 0, 1);
 		Sp.isinvicible = true;
-		for (int f = 0; f < (LevelData.Level_FinishedTime[1] + 2) * 30 && MainController.GAMESTATE == 1; f++)
-		{
-			Mc.drived_mile = 0;
-			Host.Wait(Frame);
-		}
+		WaitWhile(() => MainController.GAMESTATE == 1);
 		Assert.True(On("GameOverPanel"));
+		Assert.True(Mc.drived_mile < LevelData.Level_Distance[1]);
 		Assert.Equal(LevelData.Level_FinishedTime[1], Mc.played_time);
 		Assert.Equal(0, GameDatas.Level_Star[1]);
 		Assert.Equal(1, GameDatas.currentLevel);
