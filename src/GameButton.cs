@@ -75,7 +75,7 @@ public class GameButton : MonoBehaviour
                                     {
                                         mc.Info.GetComponent<TextMesh>().text = "体力值不足，需要去主界面购买!";
                                         mc.Info.GetComponent<Show_A_Moment>().show_time = 1.0f;
-                                        return ;
+                                        break ;
                                     }
                                     else 
                                     {

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 public class MakeAlpha : MonoBehaviour {
-    private static float timerBegin;
-    private static float timerEnd;
+    private float timerBegin;
+    private float timerEnd;
     private System.Collections.Generic.List<Material> mats;
     Color[] cs;
     float value = -0.99f;

@@ -7,8 +7,8 @@ public class MakeInvincibleAnimate : MonoBehaviour
     public float originPositionY = 0 ;
     private float tempPositionY ;
 
-    private static float  timerBegin;
-    private static float  timerEnd;
+    private float  timerBegin;
+    private float  timerEnd;
 
     public float invincibleTime = 0 ;
 

@@ -129,8 +129,8 @@ public class NewButton : MonoBehaviour
                 cc.collision.GetComponent<Show_A_Moment_New>().show_time = 1f;
                 cc.collision.GetComponent<Show_A_Moment_New>().type = 0;
 
-                // Only an unlocked selection replaces the displayed car and records it as
-                // select_car_index. A locked selection leaves both unchanged.
+                // An unlocked selection is already the car in use (SetCar made it so). A locked one
+                // is put back to the car in use, shown and recorded as select_car_index.
                 if (GameDatas.CAR_LOCK[MenuController.select_car_index] == 1) //选择车辆上锁
                 {
                 }

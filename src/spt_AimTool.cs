@@ -206,7 +206,7 @@ public class spt_AimTool : MonoBehaviour {
 					arrows[3].transform.localPosition	-= new Vector3(move_speed_X_*Time.deltaTime, 0.0f, 0.0f);
 					arrows[3].transform.localPosition	+= new Vector3(0.0f, move_speed_Y_*Time.deltaTime, 0.0f);
 				} else if ( type == aim_tool_types.type03 ) {
-					arrows[0].transform.localPosition	-= new Vector3(move_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[0].transform.localPosition	-= new Vector3(0.0f, move_speed_Y_*Time.deltaTime, 0.0f);
 					arrows[1].transform.localPosition	+= new Vector3(move_speed_X_*Time.deltaTime, 0.0f, 0.0f);
 					arrows[1].transform.localPosition	+= new Vector3(0.0f, move_speed_Y_*Time.deltaTime, 0.0f);
 					arrows[2].transform.localPosition	-= new Vector3(move_speed_X_*Time.deltaTime, 0.0f, 0.0f);
@@ -248,7 +248,7 @@ public class spt_AimTool : MonoBehaviour {
 					arrows[3].transform.localPosition	+= new Vector3(move_speed_X_*Time.deltaTime, 0.0f, 0.0f);
 					arrows[3].transform.localPosition	-= new Vector3(0.0f, move_speed_Y_*Time.deltaTime, 0.0f);
 				} else if ( type == aim_tool_types.type03 ) {
-					arrows[0].transform.localPosition	+= new Vector3(move_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[0].transform.localPosition	+= new Vector3(0.0f, move_speed_Y_*Time.deltaTime, 0.0f);
 					arrows[1].transform.localPosition	-= new Vector3(move_speed_X_*Time.deltaTime, 0.0f, 0.0f);
 					arrows[1].transform.localPosition	-= new Vector3(0.0f, move_speed_Y_*Time.deltaTime, 0.0f);
 					arrows[2].transform.localPosition	+= new Vector3(move_speed_X_*Time.deltaTime, 0.0f, 0.0f);

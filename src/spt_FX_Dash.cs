@@ -46,6 +46,6 @@ public class spt_FX_Dash : MonoBehaviour {
 	{
 		live_dis = dis;
 		move_speed = live_dis*5.0f/live_time;
-		per_time = live_time / live_dis - 1.0f;
+		per_time = live_time / live_dis;
 	}
 }

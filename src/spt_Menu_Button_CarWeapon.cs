@@ -65,8 +65,7 @@ public class spt_Menu_Button_CarWeapon : MonoBehaviour {
 	// 执行到这里的时候，会在已有的TOP按钮上面显示一个界面出来。就是升级武器的界面。
 	public void ButtonActive() {
 		purchase_window[GameDatas.USING_CAR_INDEX].SetActiveRecursively(true);	// 显示升级武器的界面
-		// spt_info is read only in Start, so the window must exist for the car in use at that
-		// time.
+		spt_info = purchase_window[GameDatas.USING_CAR_INDEX].GetComponent<spt_Menu_CarWeaponInfo>();
 		spt_info.Init();	// 初始化界面的显示
 	}
 }

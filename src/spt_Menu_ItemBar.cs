@@ -40,6 +40,10 @@ public class spt_Menu_ItemBar : MonoBehaviour
 					state = 0;
 				}
 			}
+			else
+			{
+				state = 0;
+			}
 			break;
 		case 2:
 			if(transform.position.y > origin_pos.y)
@@ -50,6 +54,10 @@ public class spt_Menu_ItemBar : MonoBehaviour
 					transform.position = origin_pos;
 					state = 0;
 				}
+			}
+			else
+			{
+				state = 0;
 			}
 			break;
 		}

@@ -36,6 +36,10 @@ public class spt_Menu_MainButtonsBar: MonoBehaviour
 					state = 0;
 				}
 			}
+			else
+			{
+				state = 0;
+			}
 			break;
 		case 2:
 			if(transform.position.y > origin_pos.y)
@@ -46,6 +50,10 @@ public class spt_Menu_MainButtonsBar: MonoBehaviour
 					transform.position = origin_pos;
 					state = 0;
 				}
+			}
+			else
+			{
+				state = 0;
 			}
 			break;
 		}

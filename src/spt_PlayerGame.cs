@@ -476,9 +476,7 @@ public class spt_PlayerGame : MonoBehaviour
 				}
 			}
 		}
-		// linkCars always has 100 slots, so this 50-point bonus is given even when no car was
-		// linked.
-		if(linkCars.Length > 0){
+		if(linkCarsIndex > 0){
 			mc.drived_score+=50;
 			mc.drived_score_temp +=	50;
 		}
@@ -502,15 +500,14 @@ public class spt_PlayerGame : MonoBehaviour
 				MainController.MAPDATA[sc.mapX, sc.mapY] = 0;
 				MainController.CARSDATA[sc.mapX, sc.mapY] = null;
 
-				if(showfx && linkCars.Length <= 6)
+				if(showfx && linkCarsIndex <= 6)
 				{
 					Instantiate(mc.lightning_fx, linkCars[i].position , Quaternion.Euler(new Vector3(0,90,0)));
 					sc.CleanCarThunder(true, true);
 				}
 				else if(showfx) {
-					// linkCars always has 100 slots, so this branch is the one that runs. It
-					// spawns lightning effects only on even slots, which limits the number of
-					// effects.
+					// More than six linked cars: lightning effects only on even slots, which limits the
+					// number of effects.
 					if(i%2 == 0)
 						Instantiate(mc.lightning_fx, linkCars[i].position , Quaternion.Euler(new Vector3(0,90,0)));
 					sc.CleanCarThunder(true, true);
@@ -538,7 +535,7 @@ public class spt_PlayerGame : MonoBehaviour
 
 		SetAAThunder ();
 
-		if(linkCars.Length > 0){
+		if(linkCarsIndex > 0){
 			mc.drived_score+=50;
 			mc.drived_score_temp +=	50;
 		}

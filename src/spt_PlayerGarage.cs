@@ -20,8 +20,7 @@ public class spt_PlayerGarage : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// In the GameMenu level, the show effects are checked every 3 seconds. The timer restarts
-		// only when at least one effect is started.
+		// In the GameMenu level, the show effects are checked every 3 seconds.
 		if(tt > 0 && Application.loadedLevelName=="GameMenu")
 		{
 			tt -= Time.deltaTime;
@@ -31,9 +30,9 @@ public class spt_PlayerGarage : MonoBehaviour
 					if(g && !g.animation.isPlaying)
 					{
 						g.animation.Play ();
-						tt = 3;
 					}
 				}
+				tt = 3;
 			}
 		}
 	}

@@ -72,7 +72,7 @@ public class spt_PlayerTraining : MonoBehaviour
 
     private int killed_cars = 0;
     /// <summary>
-    /// While above zero, the invincibility countdown pauses and isinvicible is forced false each
+    /// While above zero, the invincibility countdown pauses and isinvicible is kept true each
     /// frame.
     /// </summary>
     private float atime;
@@ -208,12 +208,11 @@ public class spt_PlayerTraining : MonoBehaviour
                 isinvicible = false;
             }
         }
-        // Runs after the invincibility check, so the flag SetAA set is cleared on the very next
-        // frame.
+        // Keeps the flag SetAA set, so the countdown above runs on (or ends it) once atime is over.
         if (atime > 0)
         {
             atime -= Time.deltaTime;
-            isinvicible = false;
+            isinvicible = true;
         }
 
         if (car_weapon_fx_durative_time > 0)
@@ -450,9 +449,8 @@ public class spt_PlayerTraining : MonoBehaviour
 
                 mc.MAPDATA[sc.mapX, sc.mapY] = 0;
                 mc.CARSDATA[sc.mapX, sc.mapY] = null;
-                // The array always has 20 slots, so this branch never runs and only even slots get
-                // an effect.
-                if (linkCars.Length <= 4)
+                // More than four linked cars: only even slots get an effect.
+                if (linkCarsIndex <= 4)
                 {
                     Instantiate(car_weapon_fx, linkCars[i].position, Quaternion.Euler(new Vector3(0, 90, 0)));
                 }

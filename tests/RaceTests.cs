@@ -159,6 +159,14 @@ public class RaceTests
 		Assert.True(other && lone);
 		Assert.Equal(kills + 3, Mc.kill_total_count);
 		Assert.Equal(1, Mc.best_combo);
+
+		// a type03 reticle closes its first arrow along y only, to arrow 1's height (here its own place)
+		spt_AimTool tool = ((GameObject)Object.Instantiate(Sp.pre_aimweapon)).GetComponent<spt_AimTool>();
+		tool.type = spt_AimTool.aim_tool_types.type03;
+		Host.Wait(Frame);
+		tool.LockOnTarget();
+		Host.Wait(0.1f);
+		Assert.Equal(new Vector3(-1, 0, 0), tool.arrows[0].transform.localPosition);
 	}
 
 	[Fact]
