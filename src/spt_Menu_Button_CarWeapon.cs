@@ -21,10 +21,6 @@ public class spt_Menu_Button_CarWeapon : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		mc = GameObject.FindGameObjectWithTag("GameController").GetComponent<MenuController>();
-		if(purchase_window[GameDatas.USING_CAR_INDEX]) {
-			spt_info = purchase_window[GameDatas.USING_CAR_INDEX].GetComponent<spt_Menu_CarWeaponInfo>();
-		}
-		
 		activeted = false;
 		delay_time = 0;
 		
