@@ -1,4 +1,4 @@
-// The main menu (GameMenu scene): one test per job of issue 3, then the rules those jobs rest on.
+// The main menu (GameMenu scene): one test per job, then the rules those jobs rest on.
 using System;
 using System.Linq;
 using UnityEngine;

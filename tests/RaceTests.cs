@@ -1,4 +1,4 @@
-// The race (Game scene): one test per job of issue 4, and training (issue 5).
+// The race (Game scene): one test per job, and training.
 using System.Linq;
 using UnityEngine;
 using Xunit;
