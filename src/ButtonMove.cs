@@ -19,7 +19,7 @@ public class ButtonMove : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        if (Input.GetMouseButtonDown(0) && MainController.GAMESTATE == 1)
+        if (Input.GetMouseButtonDown(0) && MainController.GAMESTATE == MainController.GAMESTATE_MOVING)
         {
             var touchPoint1 = (Vector2)mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
             if (touchPoint1.x > transform.position.x - transform.lossyScale.x / 2 - transform.lossyScale.x * 0.3f)
@@ -49,7 +49,7 @@ public class ButtonMove : MonoBehaviour
                 }
             }
         }
-        else if (Input.GetMouseButtonUp(0) && MainController.GAMESTATE == 1)
+        else if (Input.GetMouseButtonUp(0) && MainController.GAMESTATE == MainController.GAMESTATE_MOVING)
         {
             var touchPoint2 = (Vector2)mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
             if (touchPoint2.x > transform.position.x - transform.lossyScale.x / 2)

@@ -133,7 +133,7 @@ public class MainController : MonoBehaviour
 
 	void Update()
 	{
-		if(GAMESTATE == 0 || GAMESTATE == 1)
+		if(GAMESTATE == 0 || GAMESTATE == GAMESTATE_MOVING)
 		{
 			UpdateTraffic();
 		}
@@ -145,7 +145,7 @@ public class MainController : MonoBehaviour
 			training_step = 1;
 		}
 
-		if(GAMESTATE != 1)
+		if(GAMESTATE != GAMESTATE_MOVING)
 			return;
 
 		play_timer += Time.deltaTime;
@@ -154,7 +154,7 @@ public class MainController : MonoBehaviour
 		CheckAim();
 		CheckCrash();
 
-		if(GAMESTATE != 1)
+		if(GAMESTATE != GAMESTATE_MOVING)
 			return;
 
 		if(GameDatas.currentGameType == GameDatas.GameType.OneTime)

@@ -32,7 +32,7 @@ public class spt_Countdown : MonoBehaviour {
 				// Gameplay starts when the last image appears; the object is removed one second
 				// later.
 				if ( index == 0 ) {
-					MainController.GAMESTATE	= 1;
+					MainController.GAMESTATE	= MainController.GAMESTATE_MOVING;
 				}
 				
 				tt		= 1.0f;

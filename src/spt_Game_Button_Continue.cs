@@ -47,7 +47,7 @@ public class spt_Game_Button_Continue : MonoBehaviour {
 							// Continue only if the press also started on the button; it then hides
 							// the whole parent panel.
 							if ( pressed ) {
-								MainController.GAMESTATE	= 1;
+								MainController.GAMESTATE	= MainController.GAMESTATE_MOVING;
 								transform.parent.gameObject.SetActive(false);
 							}
 						}

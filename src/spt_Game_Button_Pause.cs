@@ -17,7 +17,7 @@ public class spt_Game_Button_Pause : MonoBehaviour {
 		{
 				bool isLose = false;
 				// The button only reacts in state 1, the running game.
-				if(MainController.GAMESTATE == 1)
+				if(MainController.GAMESTATE == MainController.GAMESTATE_MOVING)
 				{
 					isLose = true;
 				}
@@ -36,8 +36,8 @@ public class spt_Game_Button_Pause : MonoBehaviour {
 						mc.PlaySoundOneShot(ds_press);
 						// Switches the running game into the pause state 3 after showing the pause
 						// menu.
-						if(MainController.GAMESTATE == 1)MainController.GAMESTATE = 3;//Pause
-						else MainController.GAMESTATE = 1;
+						if(MainController.GAMESTATE == MainController.GAMESTATE_MOVING)MainController.GAMESTATE = 3;//Pause
+						else MainController.GAMESTATE = MainController.GAMESTATE_MOVING;
 				}
 		}
 		

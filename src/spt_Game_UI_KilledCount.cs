@@ -27,7 +27,7 @@ void Start () {
 	void Update () {
 	
 		// Digits freeze outside game state 1, keeping the last value shown.
-		if(MainController.GAMESTATE != 1)
+		if(MainController.GAMESTATE != MainController.GAMESTATE_MOVING)
 		{
 			return;
 		}

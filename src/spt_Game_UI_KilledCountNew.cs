@@ -27,7 +27,7 @@ public class spt_Game_UI_KilledCountNew : MonoBehaviour
 	void Update ()
 	{
 	
-		if (MainController.GAMESTATE != 1) {
+		if (MainController.GAMESTATE != MainController.GAMESTATE_MOVING) {
 			return;
 		}
 	

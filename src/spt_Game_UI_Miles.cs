@@ -17,7 +17,7 @@ public class spt_Game_UI_Miles : MonoBehaviour {
 	void Update () {
 	
 		
-		if(MainController.GAMESTATE == 1)
+		if(MainController.GAMESTATE == MainController.GAMESTATE_MOVING)
 		{
 			
 		if(!splayer)

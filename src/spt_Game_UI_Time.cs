@@ -13,7 +13,7 @@ public class spt_Game_UI_Time : MonoBehaviour {
 	void Update () {
 	
 		
-		if(MainController.GAMESTATE == 1)
+		if(MainController.GAMESTATE == MainController.GAMESTATE_MOVING)
 		{
 			
 		

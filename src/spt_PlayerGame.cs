@@ -127,7 +127,7 @@ public class spt_PlayerGame : MonoBehaviour
 				Move();
 			}
 			break;
-		case 1:
+		case MainController.GAMESTATE_MOVING:
 			if(isalive){
 				UpdateTimers();
 				GetInput();

@@ -23,7 +23,7 @@ public class spt_Recharge : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Advances only while GAMESTATE is 1. On finishing it hides itself and shows the glow.
-		if (_time > 0 && MainController.GAMESTATE == 1) {
+		if (_time > 0 && MainController.GAMESTATE == MainController.GAMESTATE_MOVING) {
 			transform.localPosition += new Vector3(0, _movespeed * Time.deltaTime, 0);
 			transform.localScale += new Vector3(0, _growspeed * Time.deltaTime, 0);
 			_time -= Time.deltaTime;

@@ -72,7 +72,7 @@ public class spt_game_button_weapon : MonoBehaviour
 
 		// The cooldown only counts down while the game is running (state 1), so pausing keeps the
 		// remaining time.
-		if(_rechargetime > 0 && MainController.GAMESTATE == 1)
+		if(_rechargetime > 0 && MainController.GAMESTATE == MainController.GAMESTATE_MOVING)
 		{
 			_rechargetime -= Time.deltaTime;
 
@@ -87,7 +87,7 @@ public class spt_game_button_weapon : MonoBehaviour
 			}
 		}
 
-		if(transform.localScale.x > origin_scale.x && MainController.GAMESTATE == 1)
+		if(transform.localScale.x > origin_scale.x && MainController.GAMESTATE == MainController.GAMESTATE_MOVING)
 		{
 			transform.localScale -= new Vector3(speed * Time.deltaTime, speed * Time.deltaTime, 0);
 			

@@ -50,7 +50,7 @@ public class RaceTests
 		Assert.Equal(3, Sp.mapX);
 		Assert.True(Z > z + 30);
 		WaitWhile(() => MainController.GAMESTATE == 0, 2);
-		Assert.Equal(1, MainController.GAMESTATE);
+		Assert.Equal(MainController.GAMESTATE_MOVING, MainController.GAMESTATE);
 
 		Host.Key(KeyCode.RightArrow);
 		Host.Wait(0.3f);
@@ -184,7 +184,7 @@ public class RaceTests
 		Assert.Same(bar.hp_empty, bar.transform.GetChild(2).renderer.material.mainTexture);
 		Assert.NotSame(bar.hp_empty, bar.transform.GetChild(1).renderer.material.mainTexture);
 
-		WaitWhile(() => MainController.GAMESTATE == 1);
+		WaitWhile(() => MainController.GAMESTATE == MainController.GAMESTATE_MOVING);
 		Assert.Equal(3, MainController.GAMESTATE);
 		Assert.True(On("FuhuoPanel"));
 		Assert.False(GameDatas.canFuhuo);
@@ -207,14 +207,14 @@ public class RaceTests
 
 		AndroidJavaObject.TestPays = true;
 		Host.Tap("Fuhuo_Buy");
-		Assert.Equal(1, MainController.GAMESTATE);
+		Assert.Equal(MainController.GAMESTATE_MOVING, MainController.GAMESTATE);
 		Assert.False(On("FuhuoPanel"));
 		Assert.Equal(Sp.car_basic_hp, Sp.car_real_hp);
 		Assert.Contains(Umeng.Analytics.Events, e => e.StartsWith("Pay 2 "));
 		Assert.Empty(Ahead(25));
 
 		// a second wreck of the run is game over
-		WaitWhile(() => MainController.GAMESTATE == 1);
+		WaitWhile(() => MainController.GAMESTATE == MainController.GAMESTATE_MOVING);
 		Assert.Equal(2, MainController.GAMESTATE);
 		Assert.True(On("GameOverPanel"));
 	}
@@ -265,11 +265,11 @@ public class RaceTests
 		Assert.Equal("2", Text("LightningNum"));
 		GameDatas.lightning_num = 0;
 		Host.Tap("Button_Lightning");
-		Assert.Equal(1, MainController.GAMESTATE);
+		Assert.Equal(MainController.GAMESTATE_MOVING, MainController.GAMESTATE);
 		Assert.Equal(0, GameDatas.lightning_num);
 		AndroidJavaObject.TestPays = true;
 		Host.Tap("Button_Lightning");
-		Assert.Equal(1, MainController.GAMESTATE);
+		Assert.Equal(MainController.GAMESTATE_MOVING, MainController.GAMESTATE);
 		Assert.Equal("3", Text("LightningNum"));
 	}
 
@@ -287,7 +287,7 @@ public class RaceTests
 		Assert.Equal(z, Z);
 		Assert.Equal(t, Mc.played_time);
 		Host.Tap("Pause_Continue");
-		Assert.Equal(1, MainController.GAMESTATE);
+		Assert.Equal(MainController.GAMESTATE_MOVING, MainController.GAMESTATE);
 		Assert.False(On("PausePanel"));
 
 		// endless: the score goes to the task
@@ -372,7 +372,7 @@ public class RaceTests
 		Host.Wait(5);
 		Assert.True(Text("Distance_Left").Length < left);
 
-		WaitWhile(() => MainController.GAMESTATE == 1);
+		WaitWhile(() => MainController.GAMESTATE == MainController.GAMESTATE_MOVING);
 		Assert.True(Mc.drived_mile >= LevelData.Level_Distance[0]);
 		Assert.True(Mc.played_time <= LevelData.Level_FinishedTime[0]);
 		Assert.True(On("LevelFinishPanel"));
@@ -391,7 +391,7 @@ public class RaceTests
 			WaitWhile(() => MainController.GAMESTATE == 0);
 			Sp.Invicible(LevelData.Level_FinishedTime[0]);
 			Sp.car_real_hp = hp[i];
-			WaitWhile(() => MainController.GAMESTATE == 1);
+			WaitWhile(() => MainController.GAMESTATE == MainController.GAMESTATE_MOVING);
 			Assert.Equal(stars[i], GameDatas.Level_Star[0]);
 			Assert.Equal(1, GameDatas.currentLevel);
 		}
@@ -403,7 +403,7 @@ public class RaceTests
 		// out of time before the distance: a car that can't be hurt, left alone at the starting speed
 		Race(GameDatas.GameType.OneTime, 0, 1);
 		Sp.isinvicible = true;
-		WaitWhile(() => MainController.GAMESTATE == 1);
+		WaitWhile(() => MainController.GAMESTATE == MainController.GAMESTATE_MOVING);
 		Assert.True(On("GameOverPanel"));
 		Assert.True(Mc.drived_mile < LevelData.Level_Distance[1]);
 		Assert.Equal(LevelData.Level_FinishedTime[1], Mc.played_time);
