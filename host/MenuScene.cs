@@ -154,9 +154,9 @@ public static class MenuScene
 		// Map: four pages of ten level markers, page buttons, the lock overlay and the level panel.
 		GameObject map = Panel("gui_map", null, false);
 		cc.gui_map = map;
-		cc.Map = new GameObject[4];
+		cc.Map = new GameObject[cc.mapNums];
 		cc.Level = new GameObject[GameDatas.MaxLevelNum];
-		for (int p = 0; p < 4; p++)
+		for (int p = 0; p < cc.mapNums; p++)
 		{
 			cc.Map[p] = Panel("Map_" + (p + 1), map, false);
 			for (int k = 0; k < 10; k++)

@@ -18,8 +18,8 @@ public class MenuTests
 	static void Tap(string name) { Assert.StartsWith("tapped " + name, Host.Tap(name)); }
 
 	// A first start (training done) and a new start on the same save, each run to the menu's first frame.
-	static void Fresh() { TestHost.Fresh(); Host.Wait(1f / 30); }
-	static void Again() { TestHost.Restart(); Host.Wait(1f / 30); }
+	static void Fresh() { TestHost.Fresh(); Host.Wait(EngineDriver.FrameTime); }
+	static void Again() { TestHost.Restart(); Host.Wait(EngineDriver.FrameTime); }
 
 	// Changes the progress, saves it, and starts the app again on that save.
 	static void Restart(Action change)
@@ -42,7 +42,7 @@ public class MenuTests
 	{
 		Fresh();
 		Assert.Equal("GameMenu", Application.loadedLevelName);
-		Assert.Equal(5, GameDatas.USER_Power);
+		Assert.Equal(GameDatas.Max_User_Power, GameDatas.USER_Power);
 		Assert.Equal(3, GameDatas.lightning_num);
 		Assert.Equal(0, GameDatas.USER_MONEY);
 		Assert.Equal(new[] { 1, 0, 0, 0, 0, 0, 0, 0 }, GameDatas.CAR_LOCK);
@@ -317,7 +317,7 @@ public class MenuTests
 		FreshWith(() => { GameDatas.USER_Power = 2; GameDatas.powerLastSaveTime = DateTime.Now; });
 		AndroidJavaObject.TestPays = true;
 		Tap("Button_AddStar");
-		Assert.Equal(5, GameDatas.USER_Power);
+		Assert.Equal(GameDatas.Max_User_Power, GameDatas.USER_Power);
 		Tap("Button_AddGold");
 		Tap("Button_Buy_1");
 		Tap("Button_Buy_2");
@@ -423,7 +423,7 @@ public class MenuTests
 		Assert.Equal("GameMenu", Application.loadedLevelName);
 		Assert.Equal(0, GameDatas.renwu_num_wujing_current + GameDatas.renwu_num_level_current);
 
-		Restart(() => { GameDatas.USER_Power = 5; GameDatas.renwu_num_wujing_current = GameDatas.renwu_num_wujing; });
+		Restart(() => { GameDatas.USER_Power = GameDatas.Max_User_Power; GameDatas.renwu_num_wujing_current = GameDatas.renwu_num_wujing; });
 		Tap("Button_Wujing");
 		Assert.Equal(GameDatas.renwu_num_wujing, GameDatas.renwu_num_wujing_current);
 		Assert.InRange((DateTime.Now - GameDatas.powerLastSaveTime).TotalSeconds, 0, 5);
@@ -433,7 +433,7 @@ public class MenuTests
 	public void StaminaCapsAtFiveOfflineAndFullStaminaBuysNothing()
 	{
 		FreshWith(() => { GameDatas.USER_Power = 3; GameDatas.powerLastSaveTime = DateTime.Now.AddHours(-1); });
-		Assert.Equal(5, GameDatas.USER_Power);
+		Assert.Equal(GameDatas.Max_User_Power, GameDatas.USER_Power);
 		Assert.True(CC.star_max.activeSelf);
 		AndroidJavaObject.TestPays = true;
 		Tap("Button_AddStar");

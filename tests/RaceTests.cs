@@ -6,7 +6,7 @@ using Xunit;
 [Collection("host")]
 public class RaceTests
 {
-	const float Frame = 1f / 30f;
+	const float Frame = EngineDriver.FrameTime;
 
 	static MainController Mc { get { return MainController.GetInstance(); } }
 	static spt_PlayerGame Sp { get { return Mc.sp; } }

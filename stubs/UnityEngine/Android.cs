@@ -17,7 +17,7 @@ namespace UnityEngine
 		{
 			if (ReferenceEquals(this, activity) && methodName == "Buy" && args.Length == 1 && args[0] is int i)
 			{
-				string answer = TestPays ? "com.Jalrerix.bbracing." + products[System.Math.Min(System.Math.Max(i, 0), 7)] : "BuyError";
+				string answer = TestPays ? "com.Jalrerix.bbracing." + products[System.Math.Min(System.Math.Max(i, 0), products.Length - 1)] : "BuyError";
 				EngineDriver.QueueAndroidAnswer(answer);
 			}
 			else if (ReferenceEquals(this, activity) && methodName == "quit_x") Application.Quit();
