@@ -18,7 +18,7 @@ public class Button_fuhuo : MonoBehaviour {
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			Vector2 dn = (Vector2)mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 dn = mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
 			// The hit test uses the object's world scale as its size around its centre.
 			if(dn.x > transform.position.x - transform.lossyScale.x/2)
 			if(dn.x < transform.position.x + transform.lossyScale.x/2)

@@ -221,7 +221,7 @@ public class MenuController : MonoBehaviour {
 		}
 		
 		// 如果体力到达上限，就不显示恢复时间。
-		if((int)GameDatas.USER_Power==GameDatas.Max_User_Power)
+		if(GameDatas.USER_Power==GameDatas.Max_User_Power)
 		{
 			power_update_time.text = string.Empty;
 			star_max.SetActive(true);
@@ -539,10 +539,10 @@ public class MenuController : MonoBehaviour {
 		int i;
 		// Red slots for current stamina, black for the rest up to the cap; player_power needs
 		// Max_User_Power entries.
-		for(i=0;i<(int)GameDatas.USER_Power;i++) {
+		for(i=0;i<GameDatas.USER_Power;i++) {
 			player_power[i].material.mainTexture = power_red;
 		}
-		for(i=(int)GameDatas.Max_User_Power;i>(int)GameDatas.USER_Power;i--) {
+		for(i=GameDatas.Max_User_Power;i>GameDatas.USER_Power;i--) {
 			player_power[i-1].material.mainTexture = power_black;
 		}
 		

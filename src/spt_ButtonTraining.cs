@@ -57,9 +57,9 @@ public class spt_ButtonTraining : MonoBehaviour
 	{
 		// A b_None button takes no touches. A press and a release must both fall inside the button
 		// to trigger its action.
-		if(Input.GetMouseButtonDown(0) && (int)type < (int)b_type.b_None)
+		if(Input.GetMouseButtonDown(0) && type < b_type.b_None)
 		{
-			Vector2 touchPos = (Vector2)Input.mousePosition;
+			Vector2 touchPos = Input.mousePosition;
 
 			if(GameDatas.ISRUNNNINGONIPHONE)
 			{
@@ -93,9 +93,9 @@ public class spt_ButtonTraining : MonoBehaviour
 					}
 				}
 			}
-		}else if(Input.GetMouseButtonUp(0) && (int)type < (int)b_type.b_None)
+		}else if(Input.GetMouseButtonUp(0) && type < b_type.b_None)
 		{
-			Vector2 touchPos = (Vector2)Input.mousePosition;
+			Vector2 touchPos = Input.mousePosition;
 
 			if(GameDatas.ISRUNNNINGONIPHONE)
 			{

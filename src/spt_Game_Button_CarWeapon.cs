@@ -23,7 +23,7 @@ public class spt_Game_Button_CarWeapon : MonoBehaviour {
 		{
 			// A tap counts only inside the button's rectangle, using its world scale as width and
 			// height in the GUI camera.
-			Vector2 location = (Vector2)mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 location = mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
 			if(location.x > (transform.position.x - transform.lossyScale.x/2.0f))
 			if(location.x < (transform.position.x + transform.lossyScale.x/2.0f))
 			if(location.y > (transform.position.y - transform.lossyScale.y/2.0f))

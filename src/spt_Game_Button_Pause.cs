@@ -22,8 +22,8 @@ public class spt_Game_Button_Pause : MonoBehaviour {
 					isLose = true;
 				}
 				//获取鼠标坐标并且转换成world坐标 
-				Vector2 mousePos2D = (Vector2)Input.mousePosition;
-				mousePos2D = (Vector2)mc.guiCamera.ScreenToWorldPoint(mousePos2D);
+				Vector2 mousePos2D = Input.mousePosition;
+				mousePos2D = mc.guiCamera.ScreenToWorldPoint(mousePos2D);
 				// The hit area here is twice the button's scale on each axis, making it easier to
 				// tap.
 				if(isLose)

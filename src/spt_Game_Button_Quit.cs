@@ -21,7 +21,7 @@ public class spt_Game_Button_Quit : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
 		{
 			// Press only records the state and swaps the texture; the action runs on release.
-			Vector2 location = (Vector2)mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 location = mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
 			if(location.x > (transform.position.x - transform.lossyScale.x/2.0f))
 			if(location.x < (transform.position.x + transform.lossyScale.x/2.0f))
 			if(location.y > (transform.position.y - transform.lossyScale.y/2.0f))
@@ -37,7 +37,7 @@ public class spt_Game_Button_Quit : MonoBehaviour {
 		}
 		else if(Input.GetMouseButtonUp(0))
 		{
-			Vector2 location = (Vector2)mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 location = mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
 			{
 				// The quit action needs both press and release inside the button.
 				if(location.x > (transform.position.x - transform.lossyScale.x/2.0f))

@@ -21,7 +21,7 @@ public class spt_Game_Button_Replay : MonoBehaviour {
 		{
 			// Press only records the state and swaps the texture; the replay runs on release
 			// inside the button.
-			Vector2 location = (Vector2)mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 location = mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
 			if(location.x > (transform.position.x - transform.lossyScale.x/2.0f))
 			if(location.x < (transform.position.x + transform.lossyScale.x/2.0f))
 			if(location.y > (transform.position.y - transform.lossyScale.y/2.0f))
@@ -37,7 +37,7 @@ public class spt_Game_Button_Replay : MonoBehaviour {
 		}
 		else if(Input.GetMouseButtonUp(0))
 		{
-			Vector2 location = (Vector2)mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 location = mc.guiCamera.ScreenToWorldPoint(Input.mousePosition);
 			{
 				if(location.x > (transform.position.x - transform.lossyScale.x/2.0f))
 				if(location.x < (transform.position.x + transform.lossyScale.x/2.0f))

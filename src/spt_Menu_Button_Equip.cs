@@ -51,7 +51,7 @@ public class spt_Menu_Button_Equip : MonoBehaviour {
 	/// </summary>
 	public void ButtonActive()
 	{
-		spt_UI_Button_Item	spt_button	= (spt_UI_Button_Item)item_button.GetComponent<spt_UI_Button_Item>(); 
+		spt_UI_Button_Item	spt_button	= item_button.GetComponent<spt_UI_Button_Item>(); 
 		spt_button.Init();
 		transform.parent.gameObject.SetActiveRecursively(false);
 	}

@@ -51,7 +51,7 @@ public class spt_Menu_Button_Upgrade : MonoBehaviour {
 	public void ButtonActive()
 	{
 		spt_info.Upgrade();
-		spt_UI_Button_Item	spt_button	= (spt_UI_Button_Item)spt_info.gear_button.GetComponent<spt_UI_Button_Item>(); 
+		spt_UI_Button_Item	spt_button	= spt_info.gear_button.GetComponent<spt_UI_Button_Item>(); 
 		spt_button.Init();
 	}
 }

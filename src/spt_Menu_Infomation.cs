@@ -112,8 +112,8 @@ public class spt_Menu_Infomation : MonoBehaviour
 				button_upgrade.collider.enabled = false;
 			}
 			// A car holds two equip slots, and a slot value of 0 counts as empty.
-			if(GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][0] == (int)m_index ||
-				GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][1] == (int)m_index)
+			if(GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][0] == m_index ||
+				GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][1] == m_index)
 			{
 				if(button_equip)
 				{
@@ -165,8 +165,8 @@ public class spt_Menu_Infomation : MonoBehaviour
 				button_upgrade.renderer.material.mainTexture = tex_upgrade_dark;
 				button_upgrade.collider.enabled = false;
 			}
-			if(GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][0] == (int)m_index ||
-				GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][1] == (int)m_index)
+			if(GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][0] == m_index ||
+				GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][1] == m_index)
 			{
 				if(button_equip)
 				{
@@ -209,8 +209,8 @@ public class spt_Menu_Infomation : MonoBehaviour
 			{
 				unlock_or_upgrade.active = false;
 			}
-			if(GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][0] == (int)m_index ||
-				GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][1] == (int)m_index)
+			if(GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][0] == m_index ||
+				GameDatas.CAR_EQUIPPED_ITEM[GameDatas.USING_CAR_INDEX][1] == m_index)
 			{
 				if(button_equip)
 				{

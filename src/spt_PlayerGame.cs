@@ -173,7 +173,7 @@ public class spt_PlayerGame : MonoBehaviour
 		speed_basic = speed_min;
 		speed_real = speed_basic;
 
-		transform.position = new Vector3((float)MainController.LANEXPOS[mapX], 0f, 0f);
+		transform.position = new Vector3(MainController.LANEXPOS[mapX], 0f, 0f);
 
 		transform.rotation = Quaternion.identity;
 

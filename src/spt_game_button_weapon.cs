@@ -43,7 +43,7 @@ public class spt_game_button_weapon : MonoBehaviour
 		{
 			if(Input.GetMouseButtonDown (0))
 			{
-				Vector2 touchPos = (Vector2)Input.mousePosition;
+				Vector2 touchPos = Input.mousePosition;
 				touchPos = mc.guiCamera.ScreenToWorldPoint(touchPos);
 
 				if (touchPos.x > transform.position.x - transform.lossyScale.x/2 && touchPos.x < transform.position.x + transform.lossyScale.x/2 &&
