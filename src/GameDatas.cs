@@ -187,10 +187,9 @@ public class GameDatas : MonoBehaviour
 		
 		//处理体力数据
 		if(USER_Power < Max_User_Power){
-			DateTime utc = DateTime.Now;
 			// Whole 300-second steps elapsed since the last save become energy; the remainder is
 			// kept. Example: 760 s gives pp = 2, qq = 160.
-			int ttt = (int)utc.Subtract(powerLastSaveTime).TotalSeconds;
+			int ttt = (int)DateTime.Now.Subtract(powerLastSaveTime).TotalSeconds;
 			int pp = ttt / powerUpdateTime;
 			int qq = ttt % powerUpdateTime;
 			

@@ -18,8 +18,6 @@ public class spt_FX_car07 : MonoBehaviour {
 	void Update () {
 		
 		// Copies the player position every frame so the effect stays on the car.
-		Vector3 tempv = MainController.GetPlayer().position;
-		tempv.z = tempv.z;
-		transform.position = tempv;
+		transform.position = MainController.GetPlayer().position;
 	}
 }

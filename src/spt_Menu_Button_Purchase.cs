@@ -74,8 +74,7 @@ public class spt_Menu_Button_Purchase : MonoBehaviour
 
 	public void payConfirm()
 	{
-		GameObject obj;
-		obj = (GameObject)Instantiate(payConfirmObject);
+		Instantiate(payConfirmObject);
 		if(payConfirmInfo)
 		{
 			// Font size scales with screen width; for example, 800 pixels wide gives 24.
