@@ -6,39 +6,39 @@ public class Car_FX_Garage : MonoBehaviour {
 	public GameObject par_body;
 	public float SetTime;
 	
-	private float tt;
-	private float tt2;
+	private float particle_timer;
+	private float replay_timer;
 	
 	
 	// Use this for initialization
 	void Start () {
 		// Half-second delay before the first play.
-		tt2 = 0.5f;
+		replay_timer = 0.5f;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// Only in the menu: once the animation has ended and the delay has run out, a 5-second
 		// wait before replaying is started.
-		if(!ani_body.animation.isPlaying && tt2 < 0 && Application.loadedLevelName == "GameMenu")
+		if(!ani_body.animation.isPlaying && replay_timer < 0 && Application.loadedLevelName == "GameMenu")
 		{
-		 	tt2 = 5f;
+		 	replay_timer = 5f;
 		}
-		if(tt2 > 0)
+		if(replay_timer > 0)
 		{
-			tt2 -= Time.deltaTime;
-			if(tt2 < 0)
+			replay_timer -= Time.deltaTime;
+			if(replay_timer < 0)
 			{
 				ani_body.animation.Play();
-				tt = SetTime;
+				particle_timer = SetTime;
 			}
 		}
 		// The particle effect is spawned SetTime seconds after each play; StopAnime cancels it by
-		// zeroing tt.
-		if(tt > 0)
+		// zeroing particle_timer.
+		if(particle_timer > 0)
 		{
-			tt -= Time.deltaTime;
-			if(tt < 0)
+			particle_timer -= Time.deltaTime;
+			if(particle_timer < 0)
 			{
 				GameObject lp = Instantiate(par_body,transform.position,Quaternion.identity) as GameObject;
 				lp.transform.parent = transform;
@@ -49,14 +49,14 @@ public class Car_FX_Garage : MonoBehaviour {
 	public void PlayAnime ()
 	{
 		ani_body.animation.Play();
-		tt = SetTime;
+		particle_timer = SetTime;
 	}
 	
 	public void StopAnime (){
 		if(ani_body.animation.isPlaying)
 		{
 			ani_body.animation.Stop();
-			tt = 0f;
+			particle_timer = 0f;
 		}
 	}
 }

@@ -188,19 +188,19 @@ public class GameDatas : MonoBehaviour
 		//处理体力数据
 		if(USER_Power < Max_User_Power){
 			// Whole 300-second steps elapsed since the last save become energy; the remainder is
-			// kept. Example: 760 s gives pp = 2, qq = 160.
-			int ttt = (int)DateTime.Now.Subtract(powerLastSaveTime).TotalSeconds;
-			int pp = ttt / powerUpdateTime;
-			int qq = ttt % powerUpdateTime;
+			// kept. Example: 760 s gives earned = 2, leftover = 160.
+			int elapsed = (int)DateTime.Now.Subtract(powerLastSaveTime).TotalSeconds;
+			int earned = elapsed / powerUpdateTime;
+			int leftover = elapsed % powerUpdateTime;
 			
-			USER_Power += pp;
+			USER_Power += earned;
 			if(USER_Power > Max_User_Power){
 				USER_Power = Max_User_Power;
 				powerLastSaveTime = DateTime.Now;
 			}else{
 				// Backdates the save time by the leftover seconds so a partly earned unit is not
 				// lost on restart; when the meter is capped the leftover is dropped instead.
-				powerLastSaveTime = DateTime.Now.AddSeconds(-qq);
+				powerLastSaveTime = DateTime.Now.AddSeconds(-leftover);
 			}
 			Debug.Log("==============>" + USER_Power);
 			SaveFile();

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class guiShowFPS : MonoBehaviour {
-	private int ff;
+	private int fps;
 	private int frames;
 	private float timeleft;
 
@@ -20,10 +20,10 @@ public class guiShowFPS : MonoBehaviour {
 		{
 			// Counts frames until a full second of deltaTime has passed, so the shown value is the
 			// frame count of the last whole second.
-			ff = frames;
+			fps = frames;
 			timeleft = 1.0f;
 			frames = 0;
 		}
-		guiText.text = "FPS: " + ff;
+		guiText.text = "FPS: " + fps;
 	}
 }

@@ -34,23 +34,23 @@ public class spt_AimTool : MonoBehaviour {
 	Vector3[]		pos_origin_;
 	Vector3[]		pos_target_;
 	
-	float		tt_;
+	float		move_time_;
 	float		move_speed_X_;
 	float		move_speed_Y_;
 	
-	float		sx_;
-	float		sy_;
+	float		pulse_speed_X_;
+	float		pulse_speed_Y_;
 	
 	/// <summary>
 	/// Pulse direction in state 0: false moves arrows inward, true moves them back out.
 	/// </summary>
-	bool		ooo_;
+	bool		pulse_out_;
 	
 	/// <summary>
 	/// One-shot timer that calls DestroyedTarget when it crosses zero; only armed once lock-on
 	/// completes.
 	/// </summary>
-	float		tt2_;
+	float		release_delay_;
 	
 	// Use this for initialization
 	void Start () {
@@ -93,9 +93,9 @@ public class spt_AimTool : MonoBehaviour {
 			move_speed_Y_	= (Mathf.Abs(arrows[0].transform.localPosition.y-arrows[1].transform.localPosition.y))/action_time;
 		}
 		// The idle pulse runs at a tenth of the lock-on speed.
-		sx_ = move_speed_X_*0.1f;
-		sy_ = move_speed_Y_*0.1f;
-		ooo_ = false;
+		pulse_speed_X_ = move_speed_X_*0.1f;
+		pulse_speed_Y_ = move_speed_Y_*0.1f;
+		pulse_out_ = false;
 		// With big_image set, a single lock-on image replaces the arrows once they close.
 		if ( big_image ) {
 			big_image.active = false;
@@ -106,90 +106,90 @@ public class spt_AimTool : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if ( tt2_ > 0.0f ) {
-			tt2_ -= Time.deltaTime;
-			if ( tt2_ < 0.0f ) {
+		if ( release_delay_ > 0.0f ) {
+			release_delay_ -= Time.deltaTime;
+			if ( release_delay_ < 0.0f ) {
 				DestroyedTarget();
 			}
 		}
 		
 		if ( state_ == 0 ) {
-			if ( !ooo_ ) {
+			if ( !pulse_out_ ) {
 				if ( type == aim_tool_types.type01 ) {
-					arrows[0].transform.localPosition	+= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[1].transform.localPosition	-= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[2].transform.localPosition	+= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[3].transform.localPosition	-= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
+					arrows[0].transform.localPosition	+= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[1].transform.localPosition	-= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[2].transform.localPosition	+= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[3].transform.localPosition	-= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
 					
 					// Turns back once arrow 1 has moved in past 75% of its rest x; this assumes a
 					// positive rest x, otherwise the test is met at once.
 					if ( arrows[1].transform.localPosition.x < pos_origin_[1].x*0.75f ) {
-						ooo_ = true;
+						pulse_out_ = true;
 					}
 				} else if ( type == aim_tool_types.type02 ) {
-					arrows[0].transform.localPosition	+= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[0].transform.localPosition	-= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[1].transform.localPosition	-= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[1].transform.localPosition	-= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[2].transform.localPosition	+= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[2].transform.localPosition	+= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[3].transform.localPosition	-= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[3].transform.localPosition	+= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
+					arrows[0].transform.localPosition	+= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[0].transform.localPosition	-= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[1].transform.localPosition	-= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[1].transform.localPosition	-= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[2].transform.localPosition	+= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[2].transform.localPosition	+= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[3].transform.localPosition	-= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[3].transform.localPosition	+= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
 					
 					if ( arrows[1].transform.localPosition.x < pos_origin_[1].x*0.75f ) {
-						ooo_ = true;
+						pulse_out_ = true;
 					}
 				} else if ( type == aim_tool_types.type03 ) {
-					arrows[0].transform.localPosition	-= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[1].transform.localPosition	+= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[1].transform.localPosition	+= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[2].transform.localPosition	-= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[2].transform.localPosition	+= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
+					arrows[0].transform.localPosition	-= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[1].transform.localPosition	+= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[1].transform.localPosition	+= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[2].transform.localPosition	-= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[2].transform.localPosition	+= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
 					
 					if ( arrows[2].transform.localPosition.x < pos_origin_[2].x*0.75f ) {
-						ooo_ = true;
+						pulse_out_ = true;
 					}
 				}
 			} else {
 				if ( type == aim_tool_types.type01 ) {
-					arrows[0].transform.localPosition	-= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[1].transform.localPosition	+= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[2].transform.localPosition	-= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[3].transform.localPosition	+= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
+					arrows[0].transform.localPosition	-= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[1].transform.localPosition	+= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[2].transform.localPosition	-= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[3].transform.localPosition	+= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
 					
 					// Turns inward again once arrow 1 passes its rest x, so the pulse swings
 					// between 75% and 100%.
 					if ( arrows[1].transform.localPosition.x > pos_origin_[1].x ) {
-						ooo_ = false;
+						pulse_out_ = false;
 					}
 				} else if ( type == aim_tool_types.type02 ) {
-					arrows[0].transform.localPosition	-= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[0].transform.localPosition	+= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[1].transform.localPosition	+= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[1].transform.localPosition	+= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[2].transform.localPosition	-= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[2].transform.localPosition	-= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[3].transform.localPosition	+= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[3].transform.localPosition	-= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
+					arrows[0].transform.localPosition	-= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[0].transform.localPosition	+= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[1].transform.localPosition	+= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[1].transform.localPosition	+= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[2].transform.localPosition	-= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[2].transform.localPosition	-= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[3].transform.localPosition	+= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[3].transform.localPosition	-= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
 					
 					if ( arrows[1].transform.localPosition.x > pos_origin_[1].x ) {
-						ooo_ = false;
+						pulse_out_ = false;
 					}
 				} else if ( type == aim_tool_types.type03 ) {
-					arrows[0].transform.localPosition	+= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[1].transform.localPosition	-= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[1].transform.localPosition	-= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
-					arrows[2].transform.localPosition	+= new Vector3(sx_*Time.deltaTime, 0.0f, 0.0f);
-					arrows[2].transform.localPosition	-= new Vector3(0.0f, sy_*Time.deltaTime, 0.0f);
+					arrows[0].transform.localPosition	+= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[1].transform.localPosition	-= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[1].transform.localPosition	-= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
+					arrows[2].transform.localPosition	+= new Vector3(pulse_speed_X_*Time.deltaTime, 0.0f, 0.0f);
+					arrows[2].transform.localPosition	-= new Vector3(0.0f, pulse_speed_Y_*Time.deltaTime, 0.0f);
 					
 					if ( arrows[2].transform.localPosition.x > pos_origin_[2].x ) {
-						ooo_ = false;
+						pulse_out_ = false;
 					}
 				}
 			}
 		} else if ( state_ == 1 ) {
-			if ( tt_ > 0.0f ) {
-				tt_ -= Time.deltaTime;
+			if ( move_time_ > 0.0f ) {
+				move_time_ -= Time.deltaTime;
 				
 				if ( type == aim_tool_types.type01 ) {
 					arrows[0].transform.localPosition	+= new Vector3(move_speed_X_*Time.deltaTime, 0.0f, 0.0f);
@@ -215,7 +215,7 @@ public class spt_AimTool : MonoBehaviour {
 				
 				// Snaps to exact targets so frame-time overshoot leaves no drift, then starts the
 				// 0.25 s hold before release.
-				if ( tt_ < 0.0f ) {
+				if ( move_time_ < 0.0f ) {
 					for ( int i = 0; i < arrows.Length; i ++ ) {
 						arrows[i].transform.localPosition	= pos_target_[i];
 						
@@ -226,12 +226,12 @@ public class spt_AimTool : MonoBehaviour {
 					if ( big_image ) {
 						big_image.active = true;
 					}
-					tt2_	= 0.25f;
+					release_delay_	= 0.25f;
 				}
 			}
 		} else if ( state_ == 2 ) {
-			if ( tt_ > 0.0f ) {
-				tt_ -= Time.deltaTime;
+			if ( move_time_ > 0.0f ) {
+				move_time_ -= Time.deltaTime;
 				
 				if ( type == aim_tool_types.type01 ) {
 					arrows[0].transform.localPosition	-= new Vector3(move_speed_X_*Time.deltaTime, 0.0f, 0.0f);
@@ -257,7 +257,7 @@ public class spt_AimTool : MonoBehaviour {
 				
 				// Snaps back to rest and restores normal textures, so the next pulse starts from
 				// the true origin.
-				if ( tt_ < 0.0f ) {
+				if ( move_time_ < 0.0f ) {
 					for ( int i = 0; i < arrows.Length; i ++ ) {
 						arrows[i].transform.localPosition	= pos_origin_[i];
 						
@@ -265,7 +265,7 @@ public class spt_AimTool : MonoBehaviour {
 						arrows[i].renderer.materials[ 1 ].mainTexture	= tex_normal[ 1 ];
 					}
 					state_	= 0;
-					ooo_ = false;
+					pulse_out_ = false;
 				}
 			}
 		}
@@ -286,7 +286,7 @@ public class spt_AimTool : MonoBehaviour {
 				arrows[i].transform.localPosition	= pos_origin_[i];
 			}
 			state_		= 1;
-			tt_			= action_time;
+			move_time_			= action_time;
 		}
 	}
 	
@@ -297,7 +297,7 @@ public class spt_AimTool : MonoBehaviour {
 	public void DestroyedTarget()
 	{
 		state_		= 2;
-		tt_			= action_time;
+		move_time_			= action_time;
 		if ( big_image ) {
 			for ( int i = 0; i < arrows.Length; i ++ ) {
 				arrows[i].active = true;

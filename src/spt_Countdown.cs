@@ -4,7 +4,7 @@ public class spt_Countdown : MonoBehaviour {
 	
 	public Texture2D[]		tex;
 	
-	float					tt;
+	float					time_left;
 	int						index;
 	
 	// Use this for initialization
@@ -12,16 +12,16 @@ public class spt_Countdown : MonoBehaviour {
 		// Counts down from tex[3] to tex[0], one image per second, so tex needs at least four
 		// entries.
 		index	= 3;
-		tt		= 1.0f;
+		time_left		= 1.0f;
 		
 		renderer.material.mainTexture	= tex[ index ];
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if ( tt > 0.0f ) {
-			tt -= Time.deltaTime;
-			if ( tt < 0.0f ) {
+		if ( time_left > 0.0f ) {
+			time_left -= Time.deltaTime;
+			if ( time_left < 0.0f ) {
 				index --;
 				if ( index < 0 ) {
 					Destroy(gameObject);
@@ -35,7 +35,7 @@ public class spt_Countdown : MonoBehaviour {
 					MainController.GAMESTATE	= MainController.GAMESTATE_MOVING;
 				}
 				
-				tt		= 1.0f;
+				time_left		= 1.0f;
 			}
 		}
 	}

@@ -3,16 +3,16 @@ using UnityEngine;
 public class spt_FX_Thunder : MonoBehaviour {
 
 	// Use this for initialization
-	float tt;
+	float timer;
 	void Start () {
 	
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		tt += Time.deltaTime;
+		timer += Time.deltaTime;
 		// The effect removes itself two seconds after it starts.
-		if(tt>2.0f)
+		if(timer>2.0f)
 		{
 			GameObject.Destroy(this.gameObject);
 		}

@@ -15,18 +15,18 @@ public class spt_Game_Button_Pause : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButtonDown(0))
 		{
-				bool isLose = false;
+				bool isRunning = false;
 				// The button only reacts in state 1, the running game.
 				if(MainController.GAMESTATE == MainController.GAMESTATE_MOVING)
 				{
-					isLose = true;
+					isRunning = true;
 				}
 				//获取鼠标坐标并且转换成world坐标 
 				Vector2 mousePos2D = Input.mousePosition;
 				mousePos2D = mc.guiCamera.ScreenToWorldPoint(mousePos2D);
 				// The hit area here is twice the button's scale on each axis, making it easier to
 				// tap.
-				if(isLose)
+				if(isRunning)
 				if(mousePos2D.x > (transform.position.x -2*transform.lossyScale.x/2.0f))
 				if(mousePos2D.x < (transform.position.x +2* transform.lossyScale.x/2.0f))
 				if(mousePos2D.y > (transform.position.y -2* transform.lossyScale.y/2.0f))

@@ -9,10 +9,10 @@ public class spt_Game_Lucky7 : MonoBehaviour {
 	public GameObject pre_fx;
 	public GameObject scores;
 
-	int time;
+	int steps;
 	int curr_type;
 	
-	float tt;
+	float destroy_timer;
 
 	float delay_time = 2.0f;
 	// Use this for initialization
@@ -23,7 +23,7 @@ public class spt_Game_Lucky7 : MonoBehaviour {
 			transform.position = new Vector3(150f,500f,transform.position.z);
 		
 		// Spins 6 to 20 steps before stopping.
-		time = Random.Range(6,21);
+		steps = Random.Range(6,21);
 		curr_type = Random.Range(0,lucky_value.Length);
 		show_pic.renderer.material.mainTexture = tex[curr_type];
 
@@ -40,9 +40,9 @@ public class spt_Game_Lucky7 : MonoBehaviour {
 			{
 
 				
-				if(time > 0)
+				if(steps > 0)
 				{
-					time --;
+					steps --;
 					// Steps backward through the prizes, wrapping from the first to the last.
 					curr_type --;
 					if(curr_type < 0)
@@ -55,7 +55,7 @@ public class spt_Game_Lucky7 : MonoBehaviour {
 					}
 					show_pic.renderer.material.mainTexture = tex[curr_type];
 					// On the last step the prize shown is paid in coins and a value popup appears.
-					if(time <= 0)
+					if(steps <= 0)
 					{
 						GameDatas.USER_MONEY += lucky_value[curr_type];
 						Instantiate(pre_fx,show_pic.transform.position,Quaternion.identity);
@@ -63,17 +63,17 @@ public class spt_Game_Lucky7 : MonoBehaviour {
 						spt_Money_Get sptemp = temp.GetComponent("spt_Money_Get") as spt_Money_Get;
 						sptemp.SetValue(lucky_value[curr_type]);
 						// Starts the countdown after which the wheel removes itself.
-						tt = destroy_time;
+						destroy_timer = destroy_time;
 					}
 						
 				}
 				delay_time = 0.1f;
 			}
 		}
-		if(tt > 0.0f)
+		if(destroy_timer > 0.0f)
 		{
-			tt -= Time.deltaTime;
-			if(tt < 0.0f)
+			destroy_timer -= Time.deltaTime;
+			if(destroy_timer < 0.0f)
 			{
 				Destroy(this.gameObject);
 			}

@@ -7,7 +7,7 @@ public class spt_Menu_CarUnlock : MonoBehaviour
 {
 	public GameObject car_warning;
 	
-	private float tt;
+	private float warning_time;
 	private MenuController mc;
 	// Use this for initialization
 	void Start ()
@@ -18,10 +18,10 @@ public class spt_Menu_CarUnlock : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if(tt > 0.0f)
+		if(warning_time > 0.0f)
 		{
-			tt -= Time.deltaTime;
-			if(tt <= 0.0f)
+			warning_time -= Time.deltaTime;
+			if(warning_time <= 0.0f)
 			{
 				car_warning.SetActive(false);
 			}
@@ -36,6 +36,6 @@ public class spt_Menu_CarUnlock : MonoBehaviour
 		car_warning.SetActive(true);
 		// Update counts this down and hides the warning once it reaches zero; calling again
 		// restarts the full three seconds.
-		tt = 3.0f;
+		warning_time = 3.0f;
 	}
 }

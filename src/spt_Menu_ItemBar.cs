@@ -91,23 +91,23 @@ public class spt_Menu_ItemBar : MonoBehaviour
 		}
 	}
 	
-	public void OpenBar(float tt)
+	public void OpenBar(float duration)
 	{
 		// Requests are ignored while the bar is moving, so a move can't be reversed partway.
 		if(state == 0)
 		{
 			Init();
-			// The speed covers the remaining distance in tt seconds; for example, 240 units over
-			// 0.5 s gives 480 per second. tt must not be zero.
-			move_speed = (target_pos.y - transform.position.y) / tt;
+			// The speed covers the remaining distance in duration seconds; for example, 240 units over
+			// 0.5 s gives 480 per second. duration must not be zero.
+			move_speed = (target_pos.y - transform.position.y) / duration;
 			state = 1;
 		}
 	}
-	public void CloseBar(float tt)
+	public void CloseBar(float duration)
 	{
 		if(state == 0)
 		{
-			move_speed = (transform.position.y - origin_pos.y) / tt;
+			move_speed = (transform.position.y - origin_pos.y) / duration;
 			state = 2;
 		}
 	}

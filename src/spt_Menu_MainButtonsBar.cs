@@ -59,21 +59,21 @@ public class spt_Menu_MainButtonsBar: MonoBehaviour
 		}
 	}
 	
-	public void OpenBar(float tt)
+	public void OpenBar(float duration)
 	{
 		if(state == 0)
 		{
-			// The bar reaches its goal in about tt seconds; moves requested while it is moving are
+			// The bar reaches its goal in about duration seconds; moves requested while it is moving are
 			// ignored.
-			move_speed = (target_pos.y - transform.position.y) / tt;
+			move_speed = (target_pos.y - transform.position.y) / duration;
 			state = 1;
 		}
 	}
-	public void CloseBar(float tt)
+	public void CloseBar(float duration)
 	{
 		if(state == 0)
 		{
-			move_speed = (transform.position.y - origin_pos.y) / tt;
+			move_speed = (transform.position.y - origin_pos.y) / duration;
 			state = 2;
 		}
 	}

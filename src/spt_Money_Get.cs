@@ -13,7 +13,7 @@ public class spt_Money_Get : MonoBehaviour {
 	public float life_time;
 	public GameObject addsign;
 	public Texture2D tex_add;
-	float tt;
+	float life_left;
 	float speed;
 	// Use this for initialization
 	void Start () {
@@ -29,11 +29,11 @@ public class spt_Money_Get : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// tt is 0 until SetValue runs, so nothing moves or dies before then.
-		if (tt > 0) {
+		// life_left is 0 until SetValue runs, so nothing moves or dies before then.
+		if (life_left > 0) {
 			transform.Translate(Vector3.up * speed * Time.deltaTime);
-			tt-=Time.deltaTime;
-			if(tt < 0) {
+			life_left-=Time.deltaTime;
+			if(life_left < 0) {
 				Destroy(this.gameObject);
 			}
 		}
@@ -76,6 +76,6 @@ public class spt_Money_Get : MonoBehaviour {
 			num3.active = false;
 			num4.renderer.material.mainTexture = tex_num[(val)];
 		}
-		tt = life_time;
+		life_left = life_time;
 	}
 }

@@ -560,7 +560,7 @@ public class spt_PlayerGame : MonoBehaviour
 	}
 
 
-	public void Invicible(float tt)
+	public void Invicible(float duration)
 	{
 		GameObject speedup = Instantiate(pre_speed_up) as GameObject;
 		speedup.transform.position = new Vector3(speedup.transform.position.x, speedup.transform.position.y, transform.position.z - 10);
@@ -576,19 +576,19 @@ public class spt_PlayerGame : MonoBehaviour
 		{
 			speed_real = speed_max;
 		}
-		timer_invincible = tt;
+		timer_invincible = duration;
 		m_camera.SetCamera(1);
 
 		isinvicible = true;
 		usingNitro = true;
 	}
 
-	public void Invicible_07(float tt)
+	public void Invicible_07(float duration)
 	{
-		GameObject speedup = Instantiate(car_weapon_fx) as GameObject;
-		speedup.transform.position = transform.position;
+		GameObject weaponfx = Instantiate(car_weapon_fx) as GameObject;
+		weaponfx.transform.position = transform.position;
 
-		timer_invincible = tt;
+		timer_invincible = duration;
 
 		isinvicible = true;
 		usingNitro = true;

@@ -5,7 +5,7 @@ public class spt_PlayerGarage : MonoBehaviour
 
 	public GameObject[] show_fx;
 
-	private float tt;
+	private float show_fx_timer;
 	// Use this for initialization
 	void Awake ()
 	{
@@ -14,17 +14,17 @@ public class spt_PlayerGarage : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		tt = 3;
+		show_fx_timer = 3;
 	}
 
 	// Update is called once per frame
 	void Update ()
 	{
 		// In the GameMenu level, the show effects are checked every 3 seconds.
-		if(tt > 0 && Application.loadedLevelName=="GameMenu")
+		if(show_fx_timer > 0 && Application.loadedLevelName=="GameMenu")
 		{
-			tt -= Time.deltaTime;
-			if(tt <0)
+			show_fx_timer -= Time.deltaTime;
+			if(show_fx_timer <0)
 			{
 				foreach(GameObject g in show_fx){
 					if(g && !g.animation.isPlaying)
@@ -32,7 +32,7 @@ public class spt_PlayerGarage : MonoBehaviour
 						g.animation.Play ();
 					}
 				}
-				tt = 3;
+				show_fx_timer = 3;
 			}
 		}
 	}

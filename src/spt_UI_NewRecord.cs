@@ -3,25 +3,25 @@ using UnityEngine;
 public class spt_UI_NewRecord : MonoBehaviour {
 	public float scale_speed_X;
 	public float scale_speed_Y;
-	float tt;
-	float xx;
-	float yy;
+	float flip_timer;
+	float speed_x;
+	float speed_y;
 	// Use this for initialization
 	void Start () {
-		xx = scale_speed_X;
-		yy = scale_speed_Y;
-		tt = 0;
+		speed_x = scale_speed_X;
+		speed_y = scale_speed_Y;
+		flip_timer = 0;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		tt += Time.deltaTime;
-		transform.localScale += new Vector3(xx * Time.deltaTime, yy * Time.deltaTime, 0);
+		flip_timer += Time.deltaTime;
+		transform.localScale += new Vector3(speed_x * Time.deltaTime, speed_y * Time.deltaTime, 0);
 		// Growth direction flips every second, so the scale pulses back and forth.
-		if(tt > 1) {
-			xx = -xx;
-			yy = -yy;
-			tt = 0;
+		if(flip_timer > 1) {
+			speed_x = -speed_x;
+			speed_y = -speed_y;
+			flip_timer = 0;
 		}
 	}
 }
