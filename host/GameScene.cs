@@ -26,9 +26,9 @@ public static class GameScene
 	// n digit pictures under a readout, digit 0 (the units) first.
 	static Transform[] Digits(GameObject parent, int n)
 	{
-		Transform[] aa = new Transform[n];
-		for (int i = 0; i < n; i++) aa[i] = Pic("digit" + i, parent, -20 * i).transform;
-		return aa;
+		Transform[] digits = new Transform[n];
+		for (int i = 0; i < n; i++) digits[i] = Pic("digit" + i, parent, -20 * i).transform;
+		return digits;
 	}
 
 	// The aim tool: 4 arrows of 2 materials, closing in on lock-on.
@@ -59,8 +59,7 @@ public static class GameScene
 		GameObject body = Obj("body", car);
 		GameObject[] wheels = new GameObject[4];
 		for (int w = 0; w < 4; w++) wheels[w] = Obj("wheel" + w, body);
-		GameObject colorfx = Obj("colorfx", car);
-		colorfx.AddComponent<MeshRenderer>();
+		GameObject colorfx = Pic("colorfx", car).gameObject;
 		colorfx.AddComponent<Animation>();
 
 		GameObject weaponFx;
@@ -141,8 +140,7 @@ public static class GameScene
 			road.AddComponent<sptRoad>();
 		}
 
-		GameObject countdown = Obj("Countdown", null, 480, 400);
-		countdown.AddComponent<MeshRenderer>();
+		GameObject countdown = Pic("Countdown", null, 480, 400).gameObject;
 		Add<spt_Countdown>(countdown, ("tex", 4));
 
 		GameObject sounds = Obj("Sounds");

@@ -23,8 +23,8 @@ namespace UnityEngine
 
 		public static bool operator ==(Object a, Object b)
 		{
-			bool aa = Alive(a), ba = Alive(b);
-			if (!aa || !ba) return aa == ba;
+			bool aliveA = Alive(a), aliveB = Alive(b);
+			if (!aliveA || !aliveB) return aliveA == aliveB;
 			return ReferenceEquals(a, b);
 		}
 
