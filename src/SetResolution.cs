@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Security.Cryptography;
-using System . Xml;
 
 public class SetResolution : MonoBehaviour
 {

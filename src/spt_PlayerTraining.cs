@@ -1,5 +1,5 @@
 using UnityEngine;
-using UMGA;
+using Umeng;
 
 /// <summary>
 /// Player car for training mode: drives forward each frame, slides between lanes, reports distance
