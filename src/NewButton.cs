@@ -105,8 +105,8 @@ public class NewButton : MonoBehaviour
                 cc.Button_Return.SetActive(true);
                 cc.OpenGarage(true);
 
-                // A locked car selection hides the unlock, price and buy widgets when the garage
-                // opens.
+                // The car in use is unlocked (CAR_LOCK 1), so the garage opens on it without the
+                // unlock, price and buy widgets.
                 if (GameDatas.CAR_LOCK[GameDatas.USING_CAR_INDEX] == 1) //选择车辆上锁
                 {
                     cc.car_unlock.SetActive(false);
